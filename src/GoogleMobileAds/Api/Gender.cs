@@ -1,0 +1,4 @@
+namespace GoogleMobileAds.Api {
+    // The gender of the targeted audience.
+    public enum Gender {Unknown, Male, Female}
+}

@@ -1,0 +1,97 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Zebra standing in place that switches between breathing and eating about every 6 s until it is
+/// killed.
+/// </summary>
+public class ZebraController_2 : MonoBehaviour {
+
+	public Transform myTransform;
+	private bool death= false;	
+	private string  transformname = "";
+	private bool animstatus=true;
+	private bool greezestate = true;
+
+
+
+	public static bool triggerenter=false;
+	
+	void Start ()
+	{
+		triggerenter=false;
+		greezestate= true;
+		death=false;
+		animstatus=true;
+		transformname=myTransform.name;
+	}
+	void Update ()
+	{
+
+		Vector3 pos = myTransform.position;
+		float z = myTransform.localScale.y/8;
+		myTransform.position = new Vector3(pos.x, Terrain.activeTerrain.SampleHeight(pos)+z, pos.z);
+		
+		if(GUI_Controller.start)
+		{
+			if(Hit_Body.killedname == myTransform.name && animstatus)
+			{
+				myTransform.animation.Play("death");
+				death=true;
+				animstatus=false;
+				BearCounter.killedBear=BearCounter.killedBear+1;
+			}
+			if(!death)
+			{
+				// A new coroutine starts every frame in each state, so later timers keep firing
+				// and can switch the state back quickly instead of every 6 s.
+				if(greezestate)
+				{
+					myTransform.animation.Play("idleBreathe");				
+					StartCoroutine(Waitone(6f));
+				}
+				else if (!greezestate)
+				{
+					myTransform.animation.Play("idleEat");				
+					StartCoroutine(Waittwo(6f));
+				}
+			}
+		}
+	}
+	
+	void OnTriggerEnter(Collider col) {
+		
+		if (col.tag == "Bullet") 
+		{
+			Destroy(col.gameObject);	
+			triggerenter=true;
+			StartCoroutine(Wait(1.0f));
+		}
+	}
+	
+	void OnCollisionEnter( Collision collision) {
+		
+		if (collision.gameObject.tag == "Bullet") 
+		{
+			Destroy(collision.gameObject);
+			
+		}
+	}
+	private IEnumerator Wait(float waitTime)
+	{
+		yield return new WaitForSeconds(waitTime);		
+		GUI_Controller.missioncomplete=false;
+		GUI_Controller.missionfailed=true;
+	}
+	private IEnumerator Waitone(float waitTime)
+	{
+		yield return new WaitForSeconds(waitTime);		
+		greezestate = false;
+	}
+	private IEnumerator Waittwo(float waitTime)
+	{
+		yield return new WaitForSeconds(waitTime);		
+		greezestate = true;
+	}
+
+}
