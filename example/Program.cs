@@ -81,8 +81,10 @@ public static class Program
 	{
 		foreach (var line in Host.log.Skip (logShown)) {
 			Console.WriteLine ("* " + line);
+			if (!line.StartsWith ("scene "))
+				continue;
 			var bodies = Host.objects.Select (o => o.GetComponent<Hit_Body> ()).Where (b => b != null).ToList ();
-			if (line.StartsWith ("scene ") && bodies.Count > 0)
+			if (bodies.Count > 0)
 				Console.WriteLine ("* targets: " + string.Join (" ", bodies.Select (b => b.animal.name + " " + b.name)));
 		}
 		logShown = Host.log.Count;
