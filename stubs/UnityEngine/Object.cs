@@ -131,7 +131,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 		internal bool started;
 
 		// Runs to the first yield at once; Host resumes it in later frames.
@@ -147,7 +147,7 @@ namespace UnityEngine
 		// Awake, Start, Update, OnGUI and the physics messages are private methods found by name.
 		internal void Call (string methodName, object value = null)
 		{
-			var key = GetType ().FullName + "." + methodName;
+			var key = (GetType (), methodName);
 			MethodInfo method;
 			if (!methods.TryGetValue (key, out method))
 				methods [key] = method = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
