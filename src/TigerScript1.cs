@@ -48,8 +48,9 @@ public class TigerScript1 : MonoBehaviour {
 		myTransform.position = new Vector3(pos.x, Terrain.activeTerrain.SampleHeight(pos)+z, pos.z);
 
 		// idlestate is checked every frame. While it holds, each frame with gunfire and no kill
-		// starts another waitfire, and the first to finish releases the tiger.
-		if(idlestate)
+		// starts another waitfire, and the first to finish releases the tiger. A tiger killed
+		// while idle stays dead.
+		if(idlestate && !death)
 		{
 			if(!FPSInputController.gunfire)
 			{

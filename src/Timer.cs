@@ -10,6 +10,7 @@ public class Timer : MonoBehaviour {
 	public Texture timertext;
 	public GUIStyle timerstyle;
 	public bool sound = true;
+	private bool timeup = false;
 		
 	private float startTime;
 	public static float restSeconds;	// 남은 시간
@@ -75,7 +76,9 @@ public class Timer : MonoBehaviour {
 
 				}			
 	
-				if(restSeconds <= 0 && BearCounter.LevelUp == false){
+				// OnGUI runs several times a frame; timeup starts the time-up only once.
+				if(restSeconds <= 0 && BearCounter.LevelUp == false && timeup == false){
+					timeup = true;
 					StartCoroutine(wait());
 				}
 

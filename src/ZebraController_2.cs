@@ -12,6 +12,7 @@ public class ZebraController_2 : MonoBehaviour {
 	private string  transformname = "";
 	private bool animstatus=true;
 	private bool greezestate = true;
+	private bool waitstatus = false;
 
 
 
@@ -41,10 +42,10 @@ public class ZebraController_2 : MonoBehaviour {
 				animstatus=false;
 				BearCounter.killedBear=BearCounter.killedBear+1;
 			}
-			if(!death)
+			if(!death && !waitstatus)
 			{
-				// A new coroutine starts every frame in each state, so later timers keep firing
-				// and can switch the state back quickly instead of every 6 s.
+				// Each state starts one 6 s timer; its end switches the state and lets the next
+				// state start its own.
 				if(greezestate)
 				{
 					myTransform.animation.Play("idleBreathe");				
@@ -55,6 +56,7 @@ public class ZebraController_2 : MonoBehaviour {
 					myTransform.animation.Play("idleEat");				
 					StartCoroutine(Waittwo(6f));
 				}
+				waitstatus = true;
 			}
 		}
 	}
@@ -87,11 +89,13 @@ public class ZebraController_2 : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(waitTime);		
 		greezestate = false;
+		waitstatus = false;
 	}
 	private IEnumerator Waittwo(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);		
 		greezestate = true;
+		waitstatus = false;
 	}
 
 }

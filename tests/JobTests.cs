@@ -229,6 +229,15 @@ public class JobTests
 		Host.Run (0.2f);
 		Assert.True (GUI_Controller.missionfailed);
 		Assert.Equal (1, Game.Heard ("sound playersound"));
+		// killed while still idle, it stays dead when another animal dies
+		Game.Tap ("restartstyle");
+		Game.Tap ("startstyle");
+		Game.Fire ();
+		Game.Hit ("Tiger1Body");
+		Game.Fire ();
+		Game.Hit ("Zebra2Body");
+		Host.Run (2);
+		Assert.True (Game.Plays ("Tiger1", "Death"));
 	}
 
 	[Fact]
