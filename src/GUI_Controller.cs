@@ -128,7 +128,7 @@ HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID",HeyzapAds.FLAG_NO_OPTIONS);
 					
 						
 						GoogleMobileAdsDemoScript.ShowInterstitial ();
-					    base.audio.Stop();
+					    audio.Stop();
 
 						if (PlayerPrefs.GetInt ("sound") == 1) {
 							audio.PlayOneShot (btnsound);
