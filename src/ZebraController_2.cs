@@ -11,7 +11,7 @@ public class ZebraController_2 : MonoBehaviour {
 	private bool death= false;	
 	private string  transformname = "";
 	private bool animstatus=true;
-	private bool greezestate = true;
+	private bool breathestate = true;
 	private bool waitstatus = false;
 
 
@@ -21,7 +21,7 @@ public class ZebraController_2 : MonoBehaviour {
 	void Start ()
 	{
 		triggerenter=false;
-		greezestate= true;
+		breathestate= true;
 		death=false;
 		animstatus=true;
 		transformname=myTransform.name;
@@ -46,12 +46,12 @@ public class ZebraController_2 : MonoBehaviour {
 			{
 				// Each state starts one 6 s timer; its end switches the state and lets the next
 				// state start its own.
-				if(greezestate)
+				if(breathestate)
 				{
 					myTransform.animation.Play("idleBreathe");				
 					StartCoroutine(Waitone(6f));
 				}
-				else if (!greezestate)
+				else if (!breathestate)
 				{
 					myTransform.animation.Play("idleEat");				
 					StartCoroutine(Waittwo(6f));
@@ -88,13 +88,13 @@ public class ZebraController_2 : MonoBehaviour {
 	private IEnumerator Waitone(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);		
-		greezestate = false;
+		breathestate = false;
 		waitstatus = false;
 	}
 	private IEnumerator Waittwo(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);		
-		greezestate = true;
+		breathestate = true;
 		waitstatus = false;
 	}
 
