@@ -260,7 +260,7 @@ public class LevelSelect : MonoBehaviour {
 		if(levelplayed >= 6)
 		{
 			// originalHeight/2 - 43 = 341 places row 2. Its stars at originalHeight/2 + 55 = 439
-			// keep the same 98-unit gap below the button top as in row 1 (175 to 270 is 95).
+			// sit 98 units below the button top, 3 more than in row 1 (175 to 270 is 95).
 			if(GUI.Button(new Rect(131, originalHeight/2 -43, 140, 140), string.Empty, level5))
 			{
 				if(PlayerPrefs.GetInt("sound") == 1)
